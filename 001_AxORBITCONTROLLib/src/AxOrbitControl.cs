@@ -187,6 +187,18 @@ namespace AxORBITCONTROLLib
             ocx.AboutBox();
         }
 
+        /// <summary>
+        /// Only Windows has an ActiveX host. Elsewhere the wrapper stays a control without a
+        /// handle, ocx stays null, and every member throws InvalidActiveXStateException.
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Win32NT)
+            {
+                base.CreateHandle();
+            }
+        }
+
         protected override void CreateSink()
         {
             try

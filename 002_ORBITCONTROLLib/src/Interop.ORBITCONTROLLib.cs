@@ -15,6 +15,12 @@ namespace ORBITCONTROLLib
         /// Each DispId must match the control's type library, since calls go through IDispatch by
         /// that number, not by name or member order.
         /// </summary>
+        [DispId(1)]
+        public virtual extern int FaceTracking { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] set; }
+        [DispId(2)]
+        public virtual extern int AutoZoom { [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] set; }
+        [DispId(3)]
+        public virtual extern int Zoom { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] set; }
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(4)]
         public virtual extern bool Connect();
         /// <summary>
@@ -45,6 +51,12 @@ namespace ORBITCONTROLLib
     [ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), Guid("AC700666-CBE2-4C7C-A5CC-EA943A371D78"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DOrbitControl
     {
+        [DispId(1)]
+        int FaceTracking { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] set; }
+        [DispId(2)]
+        int AutoZoom { [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] set; }
+        [DispId(3)]
+        int Zoom { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] set; }
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(8)]
         bool SetLicenseCode(int code);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(5)]
@@ -59,6 +71,28 @@ namespace ORBITCONTROLLib
         int GetZoomRange(ref int MinVal, ref int MaxVal, ref int StepVal, ref int Default, ref int Flags);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(9)]
         int SetZoomMethod(int zoomValue);
+    }
+
+    /// <summary>
+    /// The coclass interface: what a caller gets from "new OrbitControl()", the control's methods
+    /// and its events together.
+    /// </summary>
+    [ComImport, Guid("AC700666-CBE2-4C7C-A5CC-EA943A371D78"), CoClass(typeof(OrbitControlClass))]
+    public interface OrbitControl : _DOrbitControl, _DOrbitControlEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The control's event dispinterface. The control raises no events, so it has no members.
+    /// </summary>
+    [ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), Guid("9D3F39E8-DA9B-4534-8318-B19A6214A965"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DOrbitControlEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_DOrbitControlEvents), typeof(_DOrbitControlEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface _DOrbitControlEvents_Event
+    {
     }
 
     [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]

@@ -33,6 +33,31 @@ namespace ORBITCONTROLLib
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
 		}
 		#endregion
+		#region "Finalize"
+		public void Finalize()
+		{
+			// Unadvises every sink helper, so the control keeps no callback into this provider.
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (_DOrbitControlEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+					{
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+				}
+			}
+			catch (Exception)
+			{
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
+		#endregion
 		#region "IDisposable Implementation"
 		public void Dispose()
 		{
