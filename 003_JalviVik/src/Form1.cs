@@ -748,7 +748,8 @@ namespace JalviVik
 
         public void OnThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            Thread currentThread = (Thread)sender;
+            // Mono raises ThreadException with a null sender; it is always this UI thread.
+            Thread currentThread = Thread.CurrentThread;
             Exception ex = e.Exception;
             string err = "Thread ID: " + currentThread.ManagedThreadId.ToString() + " [ " + ex.Message + " ]";
             Trace.WriteLine(err);
@@ -924,6 +925,7 @@ namespace JalviVik
                     this.liveMotion = false;
                 }
             }
+            Properties.Settings.Default.SPHERE = this.sphere;
             GetCameraSettings();
         }
 
