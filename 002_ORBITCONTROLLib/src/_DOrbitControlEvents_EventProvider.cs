@@ -34,7 +34,10 @@ namespace ORBITCONTROLLib
 		}
 		#endregion
 		#region "Finalize"
+		// Dispose calls this by name; C# lets it be a plain method only, not a destructor.
+#pragma warning disable 0465
 		public void Finalize()
+#pragma warning restore 0465
 		{
 			// Unadvises every sink helper, so the control keeps no callback into this provider.
 			System.Threading.Monitor.Enter(this);

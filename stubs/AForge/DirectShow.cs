@@ -196,7 +196,7 @@ namespace AForge.Video.DirectShow
                             g.Clear(Color.SteelBlue);
                             // A cross that follows the pan/tilt position across the picture.
                             int x = (pan - PAN_MIN) * (size.Width - 1) / (PAN_MAX - PAN_MIN);
-                            int y = (tilt - TILT_MIN) * (size.Height - 1) / (TILT_MAX - TILT_MIN);
+                            int y = (TILT_MAX - tilt) * (size.Height - 1) / (TILT_MAX - TILT_MIN);
                             g.DrawLine(Pens.Yellow, x, 0, x, size.Height);
                             g.DrawLine(Pens.Yellow, 0, y, size.Width, y);
                             g.DrawString(Describe() + "\n" + DateTime.Now.ToString("HH:mm:ss.fff"), font, Brushes.White, 5, size.Height - 60);

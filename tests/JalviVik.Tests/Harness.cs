@@ -52,7 +52,7 @@ namespace JalviVik.Tests
         public Ui(Func<Form> create, Action<Form> onDialog = null)
         {
             OnDialog = onDialog ?? OnDialog;
-            ManualResetEvent created = new ManualResetEvent(false);
+            ManualResetEvent shown = new ManualResetEvent(false);
             Runs.Add(() =>
             {
                 System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 100 };
@@ -61,8 +61,12 @@ namespace JalviVik.Tests
                 try
                 {
                     Form = create();
-                    created.Set();
-                    Application.Run(Form);
+                    Form.Shown += (s, e) => shown.Set();
+                    // A quit left in this thread's queue by an earlier run ends a loop whose form
+                    // is still open; the loop is taken up again until the form itself has closed.
+                    do
+                        Application.Run(Form);
+                    while (!Form.IsDisposed && Form.Visible);
                 }
                 catch (Exception ex)
                 {
@@ -70,11 +74,10 @@ namespace JalviVik.Tests
                 }
                 answering.Dispose();
                 Release(Form as Form1);
-                created.Set();
                 ended.Set();
             });
-            created.WaitOne();
-            Wait(() => Form == null || Form.IsHandleCreated || ended.WaitOne(0));
+            // The test takes over once Load is done and the window is up, or the run has ended.
+            WaitHandle.WaitAny(new WaitHandle[] { shown, ended }, 30000);
         }
 
         public static Ui Form1(Action<Form> onDialog = null)
@@ -146,12 +149,20 @@ namespace JalviVik.Tests
         /// </summary>
         public T Call<T>(Func<T> action)
         {
-            return (T)Form.Invoke(action);
+            try
+            {
+                return (T)Form.Invoke(action);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
         }
 
         public void Do(Action action)
         {
-            Form.Invoke(action);
+            Call(() => { action(); return 0; });
         }
 
         public bool Ended()
@@ -171,11 +182,14 @@ namespace JalviVik.Tests
 
         public void Dispose()
         {
-            if (!ended.WaitOne(0))
+            // Mono drops a Close that comes while a message box is up, so it is asked again.
+            for (int attempt = 0; attempt < 20 && !ended.WaitOne(0); attempt++)
             {
-                Form.BeginInvoke(new MethodInvoker(Form.Close));
-                Assert.True(Ended(), "the form did not close");
+                if (Form.IsHandleCreated)
+                    Form.BeginInvoke(new MethodInvoker(Form.Close));
+                ended.WaitOne(1000);
             }
+            Assert.True(ended.WaitOne(0), "the form did not close");
         }
     }
 
