@@ -19,7 +19,6 @@ namespace ImageUpload
 
 		public delegate void NewUploadResponseHandler(Object sender, ImageUploadEventArgs e);
 
-		private Thread uploadThread;
 		private HttpWebRequest httpWebRequest;
 
 		private bool disposed;
@@ -122,7 +121,7 @@ namespace ImageUpload
 
 		public void Start(byte[] image)
 		{
-			uploadThread = new Thread(() => UploadResponse(new ImageUploadEventArgs(ExecuteRequest(image))));
+			Thread uploadThread = new Thread(() => UploadResponse(new ImageUploadEventArgs(ExecuteRequest(image))));
 			uploadThread.IsBackground = true;
 			uploadThread.Start();
 		}

@@ -196,16 +196,23 @@ namespace JalviVik.Tests
         public void TenCaptureErrorsInARowStopWithAMessage()
         {
             host.Do(() => Private.Set(form, "reflector", new ImageUpload.HTTPPost("127.0.0.1", "1", "/webcams/Reflector", "u1", "webcams")));
-            Call("UploadImage"); // no camera, no frame: the first error
-            for (int error = 2; error < 10; error++)
-                Call("ReflectorReset");
-            Assert.True(Field<Timer>("tmrReflector").Enabled);
-            Assert.Empty(host.Messages);
-            Assert.NotNull(Field<object>("reflector"));
-
-            Call("ReflectorReset");
+            // No camera, no frame: each upload fails, and tmrReflector tries again every second.
+            Call("UploadImage");
             Assert.True(host.Saw("The software cannot capture images from your camera."));
+            Assert.Single(host.Messages);
+            Assert.Equal(10, Field<int>("total_cap_errors"));
+            Assert.False(Field<Timer>("tmrReflector").Enabled);
             Assert.Null(Field<object>("reflector"));
+        }
+
+        [Fact]
+        public void AFrameTakenEndsARunOfCaptureErrors()
+        {
+            Camera("Stand-in Webcam");
+            host.Do(() => Private.Set(form, "total_cap_errors", 9));
+            Call("StartReflector");
+            Assert.Equal(0, Field<int>("total_cap_errors"));
+            Assert.True(Ui.Wait(() => portal.Status("u1", "images") != "0"));
         }
 
         [Fact]
