@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds JalviVik and starts it with the stand-ins from stubs/: the portal and reflector
 # stand-in on 127.0.0.1:$PORTAL_PORT (8090), the stand-in cameras of $JALVIVIK_CAMERAS, a
-# browser stand-in that prints the URLs it is given, and Xvfb when no display is set.
+# browser stand-in that prints the URLs it is given, and xvfb-run when no display is set.
 # Settings and the log of these runs stay in .run/ (delete it for a first start again).
 # Closing JalviVik (File > Exit) or Ctrl+C stops the stand-ins too.
 set -euo pipefail
@@ -37,13 +37,12 @@ SETTINGS="  <configSections>
   </applicationSettings>" awk '{ print } /<configuration>/ { print ENVIRON["SETTINGS"] }' "$config" > "$config.new"
 mv "$config.new" "$config"
 
-pids=()
-trap 'kill "${pids[@]}" 2>/dev/null || true' EXIT
-if [ -z "${DISPLAY:-}" ]; then
-  Xvfb :99 -screen 0 1024x768x24 & pids+=($!)
-  export DISPLAY=:99
-  echo "JalviVik shows on display :99 (Xvfb)"
-fi
-mono stubs/PortalServer/bin/Debug/net48/PortalServer.exe "$port" & pids+=($!)
+mono stubs/PortalServer/bin/Debug/net48/PortalServer.exe "$port" &
+trap 'kill $! 2>/dev/null || true' EXIT
 sleep 1
-mono "$out/JalviVik.exe"
+if [ -n "${DISPLAY:-}" ]; then
+  mono "$out/JalviVik.exe"
+else
+  echo "No DISPLAY: JalviVik runs on a display of its own under xvfb-run"
+  xvfb-run -a mono "$out/JalviVik.exe"
+fi

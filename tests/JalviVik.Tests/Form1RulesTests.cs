@@ -255,7 +255,7 @@ namespace JalviVik.Tests
             host.Answer = DialogResult.Yes;
             Call("backgroundWorker3_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs("failed", null, false));
             Assert.True(host.Saw("Unable to create your folder on the reflector server."));
-            Assert.True(Setup.Browsed("http://" + portal.Host + "/webcams/Register?id=u1&path=webcams&ptz=false"));
+            Setup.Browsed("http://" + portal.Host + "/webcams/Register?id=u1&path=webcams&ptz=false");
             Assert.NotNull(Field<object>("reflector"));
 
             Call("StopReflector");
@@ -301,13 +301,13 @@ namespace JalviVik.Tests
         public void MenusOpenTheirPagesInTheBrowser()
         {
             host.Do(() => Private.Get<ToolStripMenuItem>(form, "evlaFenStripMenuItem").PerformClick());
-            Assert.True(Setup.Browsed((string)Call("BuildEvlaFenURL")));
+            Setup.Browsed((string)Call("BuildEvlaFenURL"));
             host.Do(() => Private.Get<ToolStripMenuItem>(form, "liveListStripMenuItem").PerformClick());
-            Assert.True(Setup.Browsed("http://www.webcam-portal-uk.example/livelist.php"));
+            Setup.Browsed("http://www.webcam-portal-uk.example/livelist.php");
             host.Do(() => Private.Get<ToolStripMenuItem>(form, "contentsToolStripMenuItem").PerformClick());
-            Assert.True(Setup.Browsed("http://www.webcam-portal.example/help/evlafen/broadcaster/"));
+            Setup.Browsed("http://www.webcam-portal.example/help/evlafen/broadcaster/");
             host.Do(() => Private.Get<ToolStripMenuItem>(form, "updateStripMenuItem").PerformClick());
-            Assert.True(Setup.Browsed("http://www.broadcaster.example/updateEvlaFen.php?version="));
+            Setup.Browsed("http://www.broadcaster.example/updateEvlaFen.php?version=");
         }
     }
 }

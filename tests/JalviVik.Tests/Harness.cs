@@ -47,6 +47,8 @@ namespace JalviVik.Tests
         public Action<Form> OnDialog = dialog => dialog.Close();
         public Form Form;
         public Exception Error;
+        private ApplicationContext context;
+        private Form quitWindow;
         private readonly ManualResetEvent ended = new ManualResetEvent(false);
 
         public Ui(Func<Form> create, Action<Form> onDialog = null)
@@ -62,10 +64,11 @@ namespace JalviVik.Tests
                 {
                     Form = create();
                     Form.Shown += (s, e) => shown.Set();
+                    context = new ApplicationContext(Form);
                     // A quit left in this thread's queue by an earlier run ends a loop whose form
                     // is still open; the loop is taken up again until the form itself has closed.
                     do
-                        Application.Run(Form);
+                        Application.Run(context);
                     while (!Form.IsDisposed && Form.Visible);
                 }
                 catch (Exception ex)
@@ -73,6 +76,8 @@ namespace JalviVik.Tests
                     Error = ex;
                 }
                 answering.Dispose();
+                if (quitWindow != null)
+                    quitWindow.Dispose();
                 Release(Form as Form1);
                 ended.Set();
             });
@@ -87,6 +92,16 @@ namespace JalviVik.Tests
 
         private void AnswerDialogs()
         {
+            // Mono posts the quit that ends a loop to the window of the loop's form; when that
+            // window is gone before the loop saw it closing, the quit goes nowhere and the loop
+            // runs on. A hidden window of this thread then takes the form's place for the quit.
+            if (Form != null && Form.IsDisposed && quitWindow == null)
+            {
+                quitWindow = new Form();
+                quitWindow.Handle.ToString();
+                context.MainForm = quitWindow;
+                Application.ExitThread();
+            }
             foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (dialog == Form || !dialog.Visible || Opened(d => d == dialog))
@@ -182,7 +197,7 @@ namespace JalviVik.Tests
 
         public void Dispose()
         {
-            // Mono drops a Close that comes while a message box is up, so it is asked again.
+            // Now and then a Close posted here is lost under Mono, so it is asked again.
             for (int attempt = 0; attempt < 20 && !ended.WaitOne(0); attempt++)
             {
                 if (Form.IsHandleCreated)
@@ -347,6 +362,8 @@ namespace JalviVik.Tests
         public static Properties.Settings Fresh(Portal portal, string cameras = "Stand-in Webcam")
         {
             Properties.Settings settings = Properties.Settings.Default;
+            // Mono resets only values it has loaded: load them first, else a saved user.config stays.
+            GC.KeepAlive(settings.ID);
             settings.Reset();
             settings.REGISTERED = true;
             settings.ID = "u1";
@@ -358,9 +375,10 @@ namespace JalviVik.Tests
             return settings;
         }
 
-        public static bool Browsed(string url)
+        public static void Browsed(string url)
         {
-            return Ui.Wait(() => File.Exists(BrowserLog) && File.ReadAllText(BrowserLog).Contains(url), 10);
+            Func<string> opened = () => File.Exists(BrowserLog) ? File.ReadAllText(BrowserLog) : "";
+            Assert.True(Ui.Wait(() => opened().Contains(url), 10), "the browser did not get " + url + ", only: " + opened());
         }
     }
 }
