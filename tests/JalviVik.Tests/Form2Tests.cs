@@ -18,7 +18,7 @@ namespace JalviVik.Tests
         {
             settings = Setup.Fresh(portal);
             settings.REFLECTOR_DOMAIN = "127.0.0.1";
-            settings.REFLECTOR_PORT = portal.Host.Split(':')[1];
+            settings.REFLECTOR_PORT = portal.Port.ToString();
             settings.CAM_DESCRIPTION = "Sea View & Co";
         }
 

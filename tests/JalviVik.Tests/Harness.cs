@@ -245,13 +245,14 @@ namespace JalviVik.Tests
     /// </summary>
     sealed class Portal : IDisposable
     {
+        public readonly int Port = FreePort();
         public readonly string Host;
         private readonly PortalServer.Server server;
 
         public Portal()
         {
-            Host = "127.0.0.1:" + FreePort();
-            server = new PortalServer.Server(int.Parse(Host.Split(':')[1]));
+            Host = "127.0.0.1:" + Port;
+            server = new PortalServer.Server(Port);
             server.Start();
         }
 

@@ -51,7 +51,7 @@ namespace JalviVik.Tests
         public void TakesTheReflectorFromThePortalAndMakesItsFolder()
         {
             Assert.Equal("127.0.0.1", Properties.Settings.Default.REFLECTOR_DOMAIN);
-            Assert.Equal(run.Portal.Host.Split(':')[1], Properties.Settings.Default.REFLECTOR_PORT);
+            Assert.Equal(run.Portal.Port.ToString(), Properties.Settings.Default.REFLECTOR_PORT);
             Assert.Equal("webcams", run.Portal.Status("u1", "folder"));
             Assert.Equal("true", run.Portal.Status("u1", "ptz"));
             Assert.Equal("Reflector Started", run.Ui.Call(() => Private.Get<ToolStripStatusLabel>(run.Ui.Form, "toolStripStatusLabel1").Text));
@@ -62,7 +62,7 @@ namespace JalviVik.Tests
         {
             Assert.True(Ui.Wait(() => run.Portal.Status("u1", "beat") != ""));
             string beat = run.Portal.Status("u1", "beat");
-            Assert.StartsWith("?ip=127.0.0.1&port=" + run.Portal.Host.Split(':')[1] + "&path=webcams&camname=Porch&", beat);
+            Assert.StartsWith("?ip=127.0.0.1&port=" + run.Portal.Port + "&path=webcams&camname=Porch&", beat);
             Assert.Contains("&ptz=1&pass=0&lic=u1&", beat);
             Assert.EndsWith("&localport=8081", beat);
         }
