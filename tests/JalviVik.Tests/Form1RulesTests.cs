@@ -307,7 +307,7 @@ namespace JalviVik.Tests
             host.Do(() => Private.Get<ToolStripMenuItem>(form, "contentsToolStripMenuItem").PerformClick());
             Setup.Browsed("http://www.webcam-portal.example/help/evlafen/broadcaster/");
             host.Do(() => Private.Get<ToolStripMenuItem>(form, "updateStripMenuItem").PerformClick());
-            Setup.Browsed("http://www.broadcaster.example/updateEvlaFen.php?version=");
+            Setup.Browsed("http://www.broadcaster.example/updateEvlaFen.php?version=1.0.0");
         }
     }
 }

@@ -379,7 +379,7 @@ namespace JalviVik.Tests
         public static void Browsed(string url)
         {
             Func<string> opened = () => File.Exists(BrowserLog) ? File.ReadAllText(BrowserLog) : "";
-            Assert.True(Ui.Wait(() => opened().Contains(url), 10), "the browser did not get " + url + ", only: " + opened());
+            Assert.True(Ui.Wait(() => opened().Split('\n').Contains(url), 10), "the browser did not get " + url + ", only: " + opened());
         }
     }
 }

@@ -34,9 +34,9 @@ namespace JalviVik.Tests
                 Setup.Fresh(portal);
                 using (Ui ui = Ui.Form1())
                 {
-                    // Form1_Resize hides a minimised window; minimising needs a window manager, and
-                    // Mono shows no window again that was hidden while minimised, so here the tray
-                    // brings back a window hidden as that handler hides it.
+                    // Form1_Resize hides a minimised window; minimising needs a window manager and
+                    // a tray, which the tests do not start, so here the tray brings back a window
+                    // hidden as that handler hides it.
                     foreach (string restore in new[] { "notifyIcon1_DoubleClick", "openEvlaFenToolStripMenuItem1_Click" })
                     {
                         ui.Do(ui.Form.Hide);
