@@ -121,6 +121,15 @@ namespace MoveCheck
 			catch (WebException wex)
 			{
 				Trace.WriteLine("Web Exception: " + wex.Message);
+				// An error status comes with a response of its own, which holds a connection.
+				if (wex.Response != null)
+					wex.Response.Close();
+				result = ERROR_RESULT;
+			}
+			catch (Exception ex)
+			{
+				// A malformed URL, or a body that fails part way, is no reply either.
+				Trace.WriteLine("Request Exception: " + ex.Message);
 				result = ERROR_RESULT;
 			}
 			finally
@@ -180,7 +189,7 @@ namespace MoveCheck
 			while (running)
 			{
 				string url = BuildURL();
-				// On a WebException the reply is the fixed "No Movements" text, so listeners
+				// When the request fails the reply is the fixed "No Movements" text, so listeners
 				// always get an event each pass, even when the device is unreachable.
 				string httpResponse = ExecuteRequest(url);
 
@@ -197,6 +206,9 @@ namespace MoveCheck
 		{
 			Trace.WriteLine("Start thread with interval of " + beatInterval);
 			this.beatInterval = beatInterval;
+			// Already polling: the loop takes the new interval after its current sleep.
+			if (running)
+				return;
 			moveThreadStart = new ThreadStart(SendMoveCheck);
 			moveThread = new Thread(moveThreadStart);
 

@@ -91,6 +91,15 @@ namespace Heartbeat
 			catch (WebException wex)
 			{
 				Trace.WriteLine("Web Exception: " + wex.Message);
+				// An error status comes with a response of its own, which holds a connection.
+				if (wex.Response != null)
+					wex.Response.Close();
+				result = ERROR_RESULT;
+			}
+			catch (Exception ex)
+			{
+				// A malformed URL, or a body that fails part way, is no reply either.
+				Trace.WriteLine("Request Exception: " + ex.Message);
 				result = ERROR_RESULT;
 			}
 			finally
@@ -120,6 +129,9 @@ namespace Heartbeat
 		{
 			Trace.WriteLine("Start heartbeat with interval of " + beatInterval);
 			this.beatInterval = beatInterval;
+			// Already beating: the loop takes the new interval after its current sleep.
+			if (running)
+				return;
 			beatThread = new Thread(new ThreadStart(SendBeat));
 			beatThread.IsBackground = true;
 

@@ -105,6 +105,9 @@ namespace ImageUpload
 			catch (Exception ex)
 			{
 				Trace.WriteLine("Upload Exception: " + ex.Message);
+				// An error status comes with a response of its own, which holds a connection.
+				if (ex is WebException && ((WebException)ex).Response != null)
+					((WebException)ex).Response.Close();
 				result = ERROR_RESULT + ex.Message;
 			}
 			finally

@@ -28,6 +28,14 @@ namespace JalviVik.Tests
                 int polls = reflector.Count;
                 System.Threading.Thread.Sleep(500);
                 Assert.Equal(polls, reflector.Count);
+
+                // Started again, and once more while it runs: still one loop, one poll a second.
+                poll.Start(1000);
+                poll.Start(1000);
+                Assert.True(Ui.Wait(() => reflector.Count > polls));
+                System.Threading.Thread.Sleep(500);
+                poll.Stop();
+                Assert.Equal(polls + 1, reflector.Count);
             }
         }
 
@@ -79,14 +87,24 @@ namespace JalviVik.Tests
             heartbeat.NewBeatResponse += (sender, e) => beat = e.response;
             ImageUpload.HTTPPost post = new ImageUpload.HTTPPost("127.0.0.1", closed, "/webcams/Reflector", "u1", "webcams");
             post.NewUploadResponse += (sender, e) => upload = e.result;
+            // A port that is no number makes no URL: a failure too, not an end to the process.
+            string badMove = null, badBeat = null;
+            MoveCheck.MoveCheckService badPoll = new MoveCheck.MoveCheckService("127.0.0.1", "x", "/webcams/MoveRouterProxy", "?id=u1");
+            badPoll.NewMoveRespose += (sender, e) => badMove = e.move;
+            Heartbeat.HeartbeatService badHeartbeat = new Heartbeat.HeartbeatService("127.0.0.1:x", "/heartbeat.php", "?lic=u1");
+            badHeartbeat.NewBeatResponse += (sender, e) => badBeat = e.response;
             poll.Start(1000);
             heartbeat.Start(1000);
             post.Start(new byte[] { 1 });
-            Assert.True(Ui.Wait(() => move != null && beat != null && upload != null));
+            badPoll.Start(1000);
+            badHeartbeat.Start(1000);
+            Assert.True(Ui.Wait(() => move != null && beat != null && upload != null && badMove != null && badBeat != null));
             poll.Dispose();
             heartbeat.Dispose();
-            Assert.Equal("No Movements", move);
-            Assert.Equal("No Heartbeat", beat);
+            badPoll.Dispose();
+            badHeartbeat.Dispose();
+            Assert.Equal(new[] { "No Movements", "No Movements" }, new[] { move, badMove });
+            Assert.Equal(new[] { "No Heartbeat", "No Heartbeat" }, new[] { beat, badBeat });
             Assert.StartsWith("Upload failed: ", upload);
         }
 
