@@ -624,7 +624,8 @@ namespace JalviVik
         private void tmrArchive_Tick(object sender, EventArgs e)
         {
             arcCount++;
-            if (arcCount == ARC_TIMES[Properties.Settings.Default.ARCHIVE_INDEX])
+            // At or past the interval: a shorter one chosen since the last upload is due at once.
+            if (arcCount >= ARC_TIMES[Properties.Settings.Default.ARCHIVE_INDEX])
             {
                 arcCount = 0;
                 UploadArchive();
@@ -725,6 +726,14 @@ namespace JalviVik
             IHttpClientContext connection = (IHttpClientContext)source;
             IHttpRequest request = args.Request;
             HttpServer.HttpResponse response = new HttpServer.HttpResponse(connection, request);
+
+            // A locked camera is seen only with its password, through the reflector.
+            if (Properties.Settings.Default.CAM_LOCKED)
+            {
+                response.Status = System.Net.HttpStatusCode.Forbidden;
+                response.Send();
+                return;
+            }
 
             byte[] data = GetImageBytes();
             if (data != null)
@@ -1036,6 +1045,8 @@ namespace JalviVik
             {
                 try
                 {
+                    if (camImage != null)
+                        camImage.Dispose();
                     camImage = camSrc.GetCurrentVideoFrame();
                     if (camImage != null)
                     {
@@ -1224,6 +1235,7 @@ namespace JalviVik
                     catch (Exception e)
                     {
                         string error = e.Message;
+                        MessageBox.Show("Unable to open a browser: " + error);
                     }
                 }
             }

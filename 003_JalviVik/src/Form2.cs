@@ -7,6 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -80,6 +81,9 @@ namespace JalviVik
 			cboArchive.SelectedIndex = Properties.Settings.Default.ARCHIVE_INDEX;
 		}
 
+		// The Build methods share strBuilder between the sync thread and the buttons, so they run
+		// one at a time.
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private string BuildArchiveURL()
 		{
 			if (strBuilder == null)
@@ -109,6 +113,7 @@ namespace JalviVik
 			return (strBuilder.ToString());
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private string BuildDescriptionURL()
 		{
 			if (strBuilder == null)
@@ -127,6 +132,7 @@ namespace JalviVik
 			return (strBuilder.ToString());
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private string BuildSkinURL()
 		{
 			if (strBuilder == null)
@@ -153,6 +159,7 @@ namespace JalviVik
 			return (strBuilder.ToString());
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private string BuildSyncPost()
 		{
 			if (strBuilder == null)
@@ -168,23 +175,25 @@ namespace JalviVik
 			strBuilder.Append(id);
 			strBuilder.Append("&path=");
 			strBuilder.Append(path);
+			// true and false go in lower case; the password goes as it was typed.
 			strBuilder.Append("&zoom=");
-			strBuilder.Append(Properties.Settings.Default.ZOOM);
+			strBuilder.Append(Properties.Settings.Default.ZOOM.ToString().ToLower());
 			strBuilder.Append("&snapshot=");
-			strBuilder.Append(Properties.Settings.Default.SNAPSHOT);
+			strBuilder.Append(Properties.Settings.Default.SNAPSHOT.ToString().ToLower());
 			strBuilder.Append("&chat=false&secure=");
-			strBuilder.Append(Properties.Settings.Default.CAM_LOCKED);
+			strBuilder.Append(Properties.Settings.Default.CAM_LOCKED.ToString().ToLower());
 			strBuilder.Append("&password=");
-			strBuilder.Append(Properties.Settings.Default.CAM_PASSWORD);
+			strBuilder.Append(HttpUtility.UrlEncode(Properties.Settings.Default.CAM_PASSWORD));
 			strBuilder.Append("&ptz=");
-			strBuilder.Append(Properties.Settings.Default.PTZ);
+			strBuilder.Append(Properties.Settings.Default.PTZ.ToString().ToLower());
 			strBuilder.Append("&presets=false&archive=");
-			strBuilder.Append(Properties.Settings.Default.ARCHIVE);
-			strBuilder.Append("&chatID=x:x");
+			strBuilder.Append(Properties.Settings.Default.ARCHIVE.ToString().ToLower());
+			strBuilder.Append("&chatid=x:x");
 
-			return (strBuilder.ToString().ToLower());
+			return (strBuilder.ToString());
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private string BuildSyncURL()
 		{
 			strBuilder.Remove(0, strBuilder.Length);
@@ -198,6 +207,7 @@ namespace JalviVik
 			return (strBuilder.ToString());
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private string BuildUpdatePost()
 		{
 			if (strBuilder == null)
@@ -214,7 +224,7 @@ namespace JalviVik
 			strBuilder.Append("&desc=");
 			strBuilder.Append(HttpUtility.UrlEncode(Properties.Settings.Default.CAM_DESCRIPTION));
 			
-			return (strBuilder.ToString().ToLower());
+			return (strBuilder.ToString());
 		}
 
 		private void butArchive_Click(object sender, EventArgs e)
@@ -299,7 +309,7 @@ namespace JalviVik
 				httpReader = new StreamReader(httpWebResponse.GetResponseStream());
 				result = httpReader.ReadToEnd();
 			}
-			catch (WebException webEx)
+			catch (Exception webEx)
 			{
 				result = "failed;" + webEx.Message;
 			}
@@ -358,7 +368,7 @@ namespace JalviVik
 				result = httpReader.ReadToEnd();
 				Trace.WriteLine("Description update result = " + result);
 			}
-			catch (WebException webEx)
+			catch (Exception webEx)
 			{
 				result = webEx.Message;
 				Trace.WriteLine("Description update result = " + result);
@@ -407,8 +417,9 @@ namespace JalviVik
 						Process.Start(proc);
 						proc = null;
 					}
-					catch (Exception)
+					catch (Exception fallbackEx)
 					{
+						MessageBox.Show("Unable to open a browser: " + fallbackEx.Message);
 					}
 				}
 			}

@@ -107,8 +107,12 @@ namespace JalviVik
                 Trace.WriteLine(newCam.CamMoniker);
 
                 listCameras.Items.Add(newCam.CamName);
+                cboArcCameras.Items.Add(newCam.CamName);
                 myDevices.Add(newCam.CamName);
                 myDeviceMonikers.Add(newCam.CamMoniker);
+                // A network camera has no PTZ state, but keeps its place so the states stay in
+                // step with the devices.
+                myDeviceStates.Add(string.Empty);
 
                 Properties.Settings.Default.DEVICES = myDevices;
                 Properties.Settings.Default.MONIKERS = myDeviceMonikers;
@@ -135,6 +139,7 @@ namespace JalviVik
                 if (newCam.CamIndex != -1)
                 {
                     listCameras.Items.Add(newCam.CamName);
+                    cboArcCameras.Items.Add(newCam.CamName);
                     myDevices.Add(newCam.CamName);
                     myDeviceMonikers.Add(newCam.CamMoniker);
                     myDeviceStates.Add(newCam.CamPTZState);
@@ -271,18 +276,20 @@ namespace JalviVik
         {
             string result = (string)e.Result;
             Trace.Write(result);
-            // Fetches the count again so the label reflects the archive after it has been cleared.
-            backgroundWorker1.RunWorkerAsync();
+            // Fetches the count again so the label reflects the archive after it has been cleared,
+            // unless the first fetch is still running.
+            if (!backgroundWorker1.IsBusy)
+                backgroundWorker1.RunWorkerAsync();
         }
 
         private void butAddCam_Click(object sender, EventArgs e)
         {
             Point p = butAddCam.Location;
-            // The offset is from the button's Location: with the button at (23, 29) the menu opens
-            // at (43, 65).
+            // The offset is from the button's Location in its panel: with the button at (23, 29)
+            // the menu opens at (43, 65) of panelCams.
             p.Y += 36;
             p.X += 20;
-            contextMenu.Show(this, p);
+            contextMenu.Show(butAddCam.Parent, p);
         }
 
         private void butAddCam_MouseDown(object sender, MouseEventArgs e)
@@ -378,7 +385,8 @@ namespace JalviVik
         private void butClearArc_Click(object sender, EventArgs e)
         {
             DialogResult result = MessageBox.Show("Are you sure you want to delete all your archived pictures?", "Confirm Clear Archive", MessageBoxButtons.YesNo);
-            if (result == DialogResult.Yes)
+            // A clear that is still running is not started again.
+            if (result == DialogResult.Yes && !backgroundWorker2.IsBusy)
             {
                 backgroundWorker2.RunWorkerAsync();
             }
@@ -408,12 +416,15 @@ namespace JalviVik
                 if (result == DialogResult.Yes)
                 {
                     // Captured first because removing the list box item changes SelectedIndex. For
-                    // the same reason the list box item is removed last, after the two
+                    // the same reason the list box item is removed last, after the
                     // collections.
                     int removedIndex = listCameras.SelectedIndex;
                     myDevices.RemoveAt(listCameras.SelectedIndex);
                     myDeviceMonikers.RemoveAt(listCameras.SelectedIndex);
+                    myDeviceStates.RemoveAt(listCameras.SelectedIndex);
                     listCameras.Items.RemoveAt(listCameras.SelectedIndex);
+                    // The archive combo lists the same devices; its selection moves up with them.
+                    cboArcCameras.Items.RemoveAt(removedIndex);
 
                     Properties.Settings.Default.DEVICES = myDevices;
                     Properties.Settings.Default.MONIKERS = myDeviceMonikers;
@@ -611,6 +622,7 @@ namespace JalviVik
             if (Properties.Settings.Default.SECURE)
             {
                 Properties.Settings.Default.STAMP = false;
+                chkStamp.Checked = false;
                 chkThumb.Checked = false;
             }
 
@@ -640,9 +652,10 @@ namespace JalviVik
 
         private void linkColour_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            // The dialog opens on the stored colour, so a cancel stores that colour again.
+            diagColour.Color = Properties.Settings.Default.TEXT_COLOUR;
             diagColour.ShowDialog();
-            // Color is read whatever the dialog returned; on cancel it is the dialog's previous
-            // colour.
+            // Color is read whatever the dialog returned; on cancel it is the stored colour.
             Properties.Settings.Default.TEXT_COLOUR = diagColour.Color;
         }
 
@@ -765,8 +778,8 @@ namespace JalviVik
         {
 
             // Opens the URL with the default handler. On Win32Exception it falls back to
-            // IExplore.exe, and a failure there is ignored. Other exceptions from the first
-            // attempt are also ignored.
+            // IExplore.exe, and a failure there is shown. Other exceptions from the first
+            // attempt are ignored.
             try
             {
                 Process.Start(url);
@@ -781,8 +794,9 @@ namespace JalviVik
                                 new System.Diagnostics.ProcessStartInfo("IExplore.exe", url);
                         System.Diagnostics.Process.Start(sInfo);
                     }
-                    catch (Exception)
+                    catch (Exception fallbackEx)
                     {
+                        MessageBox.Show("Unable to open a browser: " + fallbackEx.Message);
                         return;
                     }
                 }

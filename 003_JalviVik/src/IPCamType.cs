@@ -421,10 +421,13 @@ namespace JalviVik
 				useMJPG = false;
 			}
 			
-			// After parsing, camURL keeps only the scheme, address and port, because BuildURL
-			// rebuilds the path from the brand table and camUriIndex.
+			// After parsing, a brand camera's camURL keeps only the scheme, address and port,
+			// because BuildURL rebuilds the path from the brand table and camUriIndex. A custom
+			// URL (CamType 0) is kept whole, since BuildURL returns it as it is.
 			camURL = tempArray[0];
 			ParseURL ();
+			if (camTypeIndex == 0)
+				return;
 			System.Text.StringBuilder tempURL = new System.Text.StringBuilder();
 			if (useSSL)
 				tempURL.Append (HTTPS);
@@ -460,10 +463,11 @@ namespace JalviVik
 					sub = camURL;
 				}
 					
-				if (sub.Contains(":"))
+				// A port is a colon before the first slash; one in the path or query is not.
+				sIndex = sub.IndexOf(':');
+				slashIndex = sub.IndexOf('/');
+				if (sIndex != -1 && (slashIndex == -1 || sIndex < slashIndex))
 				{
-					sIndex = sub.IndexOf(':');
-					slashIndex = sub.IndexOf('/');
 					camAddress = sub.Substring(0, sIndex);
 					if(slashIndex == -1)
 						camPort = sub.Substring(sIndex);
@@ -477,8 +481,8 @@ namespace JalviVik
 						camAddress = sub;
 					else
 						camAddress = sub.Substring(0, sIndex);
-					// With no explicit port, ":80" is stored, even when the scheme is https.
-					camPort = ":80";
+					// With no explicit port, the scheme's default is stored.
+					camPort = useSSL ? ":443" : ":80";
 				}
 			}
 		}

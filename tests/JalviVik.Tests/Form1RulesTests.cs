@@ -173,6 +173,14 @@ namespace JalviVik.Tests
             Assert.Equal("0", portal.Status("u1", "archive"));
             Call("tmrArchive_Tick", null, EventArgs.Empty);
             Assert.True(Ui.Wait(() => portal.Status("u1", "archive") == "1"));
+
+            // Twenty minutes into an hour the interval goes back to ten: the next minute uploads.
+            settings.ARCHIVE_INDEX = 2;
+            for (int minute = 1; minute <= 20; minute++)
+                Call("tmrArchive_Tick", null, EventArgs.Empty);
+            settings.ARCHIVE_INDEX = 0;
+            Call("tmrArchive_Tick", null, EventArgs.Empty);
+            Assert.True(Ui.Wait(() => portal.Status("u1", "archive") == "2"));
         }
 
         [Fact]
@@ -241,12 +249,17 @@ namespace JalviVik.Tests
         }
 
         [Fact]
-        public void LocalServerAnswers500WithoutAFrame()
+        public void LocalServerAnswers500WithoutAFrameAnd403WhileLocked()
         {
             host.Do(() => Private.Set(form, "localPort", 8081));
             Call("StartLocalServer");
             WebException error = Assert.Throws<WebException>(() => new WebClient().DownloadData("http://127.0.0.1:8081/"));
             Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)error.Response).StatusCode);
+
+            Camera("Stand-in Webcam");
+            settings.CAM_LOCKED = true;
+            error = Assert.Throws<WebException>(() => new WebClient().DownloadData("http://127.0.0.1:8081/"));
+            Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)error.Response).StatusCode);
         }
 
         [Fact]

@@ -62,14 +62,15 @@ namespace JalviVik.Tests
         }
 
         [Fact]
-        public void SyncAndDescriptionPostsCarryTheSettingsInLowerCase()
+        public void SyncAndDescriptionPostsCarryTrueFalseInLowerCaseAndTextAsTyped()
         {
             settings.CAM_LOCKED = true;
+            settings.CAM_PASSWORD = "Ab&c+D";
             using (Ui ui = new Ui(() => new Form2()))
             {
-                Assert.Equal("id=u1&path=webcams&zoom=true&snapshot=true&chat=false&secure=true&password=admin&ptz=false&presets=false&archive=false&chatid=x:x",
+                Assert.Equal("id=u1&path=webcams&zoom=true&snapshot=true&chat=false&secure=true&password=Ab%26c%2bD&ptz=false&presets=false&archive=false&chatid=x:x",
                     ui.Call(() => Private.Call(ui.Form, "BuildSyncPost")));
-                Assert.Equal("id=u1&desc=sea+view+%26+co", ui.Call(() => Private.Call(ui.Form, "BuildUpdatePost")));
+                Assert.Equal("id=u1&desc=Sea+View+%26+Co", ui.Call(() => Private.Call(ui.Form, "BuildUpdatePost")));
             }
         }
 
@@ -80,7 +81,7 @@ namespace JalviVik.Tests
             {
                 ui.Do(() => Control<Button>(ui, "butSave").PerformClick());
                 Assert.True(Ui.Wait(() => portal.Status("u1", "sync").Contains("zoom=true")), "no settings at the reflector");
-                Assert.Equal("sea view & co", portal.Status("u1", "description"));
+                Assert.Equal("Sea View & Co", portal.Status("u1", "description"));
                 Assert.True(Ui.Wait(() => ui.Call(() => Control<Button>(ui, "butSave").Enabled)));
             }
         }

@@ -115,6 +115,11 @@ namespace JalviVik.Tests
             custom.ProcessCam();
             Assert.Equal("http://10.0.0.5:8080/video.mjpg;bob;pw;0", custom.CamMoniker);
 
+            // A custom camera keeps its whole URL, path and all.
+            IPCamType customParsed = new IPCamType { CamType = 0, CamMoniker = custom.CamMoniker };
+            customParsed.ParseMoniker();
+            Assert.Equal("http://10.0.0.5:8080/video.mjpg", customParsed.BuildURL());
+
             IPCamType parsed = new IPCamType { CamType = 6, CamMoniker = custom.CamMoniker };
             parsed.ParseMoniker();
             Assert.Equal(new[] { "http://10.0.0.5:8080", "10.0.0.5", ":8080", "bob", "pw" },
@@ -123,8 +128,11 @@ namespace JalviVik.Tests
 
             IPCamType axis = new IPCamType { CamType = 1, CamURL = "https://cam.example", CamNumber = "2", CamUser = "u", CamPass = "p" };
             axis.ProcessCam();
-            Assert.Equal("https://cam.example:80/axis-cgi/mjpg/video.cgi?fps=5&camera=2;u;p;1", axis.CamMoniker);
+            // Without a port, https takes 443 and http 80; a colon after the host is no port.
+            Assert.Equal("https://cam.example:443/axis-cgi/mjpg/video.cgi?fps=5&camera=2;u;p;1", axis.CamMoniker);
             Assert.Equal(0, axis.GetMaxNumURLS());
+            IPCamType timed = new IPCamType { CamType = 12, CamURL = "http://cam.example/snap?at=12:00" };
+            Assert.Equal("http://cam.example:80/videostream.cgi", timed.BuildURL());
 
             IPCamType vivo = new IPCamType { CamType = 5, CamURL = "http://10.0.0.9:81", CamURIIndex = 1 };
             Assert.Equal("http://10.0.0.9:81/cgi-bin/video.jpg?cam=1&quality=4&size=2", vivo.BuildURL());
