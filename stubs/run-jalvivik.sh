@@ -10,7 +10,7 @@ port=${PORTAL_PORT:-8090}
 export JALVIVIK_CAMERAS="${JALVIVIK_CAMERAS-Creative WebCam Live! Motion;Stand-in Webcam}"
 
 dotnet build JalviVik.sln -nologo -v quiet
-out=003_JalviVik/bin/Debug/net48
+out=JalviVik/bin/Debug/net48
 run=$PWD/.run
 mkdir -p "$run/bin"
 export XDG_CONFIG_HOME="$run/config" XDG_DATA_HOME="$run/data"
