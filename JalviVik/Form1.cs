@@ -247,9 +247,7 @@ namespace JalviVik
                 request.Timeout = 10 * 1000;
                 response = (HttpWebResponse)request.GetResponse();
                 reader = new StreamReader(response.GetResponseStream());
-                string temp = reader.ReadToEnd();
-                data = temp;
-                temp = null;
+                data = reader.ReadToEnd();
             }
             catch
             {
@@ -302,9 +300,7 @@ namespace JalviVik
                 request.Timeout = 10 * 1000;
                 response = (HttpWebResponse)request.GetResponse();
                 reader = new StreamReader(response.GetResponseStream());
-                string temp = reader.ReadToEnd();
-                data = temp;
-                temp = null;
+                data = reader.ReadToEnd();
             }
             catch
             {
@@ -365,9 +361,7 @@ namespace JalviVik
                 request.Timeout = 10 * 1000;
                 response = (HttpWebResponse)request.GetResponse();
                 reader = new StreamReader(response.GetResponseStream());
-                string temp = reader.ReadToEnd();
-                data = temp;
-                temp = null;
+                data = reader.ReadToEnd();
             }
             catch
             {
@@ -1234,8 +1228,7 @@ namespace JalviVik
                     }
                     catch (Exception e)
                     {
-                        string error = e.Message;
-                        MessageBox.Show("Unable to open a browser: " + error);
+                        MessageBox.Show("Unable to open a browser: " + e.Message);
                     }
                 }
             }

@@ -241,10 +241,7 @@ namespace JalviVik
 				tempMoniker.Append ("0");
 			}
 
-			string temp = tempMoniker .ToString ();
-			tempMoniker = null;
-			
-			return temp;			
+			return tempMoniker .ToString ();
 		}
 
 		public String BuildURL()
