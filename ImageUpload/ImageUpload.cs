@@ -106,8 +106,9 @@ namespace ImageUpload
 			{
 				Trace.WriteLine("Upload Exception: " + ex.Message);
 				// An error status comes with a response of its own, which holds a connection.
-				if (ex is WebException && ((WebException)ex).Response != null)
-					((WebException)ex).Response.Close();
+				WebException wex = ex as WebException;
+				if (wex != null && wex.Response != null)
+					wex.Response.Close();
 				result = ERROR_RESULT + ex.Message;
 			}
 			finally

@@ -473,11 +473,10 @@ namespace JalviVik
 				}
 				else
 				{
-					sIndex = sub.IndexOf('/');
-					if (sIndex == -1)
+					if (slashIndex == -1)
 						camAddress = sub;
 					else
-						camAddress = sub.Substring(0, sIndex);
+						camAddress = sub.Substring(0, slashIndex);
 					// With no explicit port, the scheme's default is stored.
 					camPort = useSSL ? ":443" : ":80";
 				}
